@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class AssignmentManager : MonoBehaviour
+{
+	public GameObject Level;
+
+	public int CurrentLevel;
+
+	public static AssignmentManager Instance;
+
+	MissionManager missionManager;
+
+	public AssignmentLevelManager assignmentlevel;
+
+	bool FirstTime;
+	void Awake()
+	{
+		if (Instance == null || Instance != this)
+		{
+			Instance = this;
+		}
+	}
+
+	// Use this for initialization
+	void Start()
+	{
+		SetAssignments();
+		// FirstTime is set only after the first Start. Any OnEnable before that is skipped, and
+		// Start builds the buttons. Every later enable rebuilds them.
+		FirstTime = true;
+	}
+
+	void OnEnable()
+	{
+		if (FirstTime)
+			SetAssignments();
+	}
+
+	// Update is called once per frame
+	void Update()
+	{
+
+	}
+
+	private void SetAssignments()
+	{
+		missionManager = MissionManager.instance;
+		CurrentLevel = missionManager.GetAssignmentLevel();
+		assignmentlevel.SetAssignmentsBtn(CurrentLevel);
+		// The 1 is appended as text, so level 3 gives the name "Level 31".
+		assignmentlevel.gameObject.name = "Level " + CurrentLevel.ToString() + (1);
+	}
+}
