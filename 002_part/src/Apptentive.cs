@@ -29,6 +29,10 @@ public class Apptentive : MonoBehaviour
 
 	public static void ShowSurvey()
 	{
+		AndroidJavaClass jClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject CurrentActivity = jClass.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass PluginInstance = new AndroidJavaClass(Path);
+		PluginInstance.CallStatic("showSurvey", CurrentActivity);
 	}
 
 	/// <summary>
@@ -50,6 +54,10 @@ public class Apptentive : MonoBehaviour
 	string RatingTag = string.Empty;
 	public static void ShowRating(string RatingTag)
 	{
+		AndroidJavaClass jClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject CurrentActivity = jClass.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaClass PluginInstance = new AndroidJavaClass(Path);
+		PluginInstance.CallStatic("showRating", CurrentActivity, RatingTag);
 	}
 
 	void OnReceiveAd()

@@ -22,8 +22,8 @@ public class AssignmentBtn : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A value of 1 marks the mission cleared. Any other value only shows the pending icon and
-	/// never sets IsCleared back to false.
+	/// A value of 1 marks the mission cleared. Any other value shows the pending icon and clears
+	/// IsCleared.
 	/// </summary>
 	public void SetTick(int Value)
 	{
@@ -35,6 +35,7 @@ public class AssignmentBtn : MonoBehaviour
 		else
 		{
 			Tick.SetSprite("pendingicon");
+			IsCleared = false;
 		}
 	}
 

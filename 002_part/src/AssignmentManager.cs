@@ -47,7 +47,7 @@ public class AssignmentManager : MonoBehaviour
 		missionManager = MissionManager.instance;
 		CurrentLevel = missionManager.GetAssignmentLevel();
 		assignmentlevel.SetAssignmentsBtn(CurrentLevel);
-		// The 1 is appended as text, so level 3 gives the name "Level 31".
-		assignmentlevel.gameObject.name = "Level " + CurrentLevel.ToString() + (1);
+		// The level is stored zero-based but named one-based, like the level text.
+		assignmentlevel.gameObject.name = "Level " + (CurrentLevel + 1);
 	}
 }

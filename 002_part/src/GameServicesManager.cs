@@ -217,7 +217,7 @@ public class GameServicesManager : MonoBehaviour
 		}
 
 		if (!GoogleServiceManager.Instance.Authenticated) {
-			Currentstatus = Status.LeaderBoard;
+			Currentstatus = Status.ScorePost;
 			score = Score;
 			ShowAuthenticate ();
 			return;

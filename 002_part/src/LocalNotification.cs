@@ -79,6 +79,9 @@ void Awake () {
 
 	public static void CancelAlarmNative()
 	{ 	
+		Debug.Log("CancelAlarm");
+		AndroidJavaClass plugin = new AndroidJavaClass(path);
+		plugin.CallStatic("cancelAlarm");
 	}
 
     public static void TestAlarmNative()

@@ -1,0 +1,6 @@
+namespace TapForTap.API
+{
+	public class AdSize
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Btn2Properties : MonoBehaviour
+{
+	public ButtonSlideScript SlideScript;
+}
