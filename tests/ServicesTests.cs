@@ -103,7 +103,6 @@ public class ServicesTests : SceneTest
 		PlayerPrefs.SetInt("RemindDaysFacebook", 7);
 		Load();
 		Assert.False(Shown("FacebookReminder"));
-		PlayerPrefs.SetInt("RemindDaysFacebook", 9);
 		FacebookPopUp.Instance.OnConnectClick();
 		Assert.Equal(DateTime.Today.Day + 1, PlayerPrefs.GetInt("RemindDaysFacebook"));
 	}
