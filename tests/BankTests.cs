@@ -1,15 +1,13 @@
+using System;
 using OnePF;
 using UnityEngine;
 using Xunit;
 
 public class BankTests : SceneTest
 {
-	const string RemoveAds = "com.takeoffrunning.removeads";
-	const string SpareMe = "com.takeoffrunning.spareme";
-
-	static void OpenBank()
+	static void OpenBank(Action<GameObject> setUp = null)
 	{
-		Load();
+		Load(5f, setUp);
 		MainMenuManager.LoadScreen("02Bank");
 		Host.Run(0.1f);
 	}
@@ -17,13 +15,16 @@ public class BankTests : SceneTest
 	[Fact]
 	public void LoadingSetsUpTheStoreAndConsumesOwnedConsumables()
 	{
-		OpenIAB.Owned.AddRange(new[] { SpareMe, RemoveAds });
 		bool initialized = false;
 		BankIntializer.OnbankIntialize += () => initialized = true;
-		Load();
+		Load(5f, root =>
+		{
+			BankIntializer bank = Get<BankIntializer>("BankIntializer");
+			OpenIAB.Owned.AddRange(new[] { bank.SKU_spareme, bank.SKU_Nopopad });
+		});
 		Assert.True(initialized);
 		Assert.True(BankIntializer.Instance.IsBillingReady);
-		Assert.Equal(new[] { RemoveAds }, OpenIAB.Owned);
+		Assert.Equal(new[] { BankIntializer.Instance.SKU_Nopopad }, OpenIAB.Owned);
 	}
 
 	[Fact]
@@ -43,8 +44,9 @@ public class BankTests : SceneTest
 	public void APaidCoinPackAddsItsCoinsIsConsumedAndClearsHeapOfCoins()
 	{
 		OpenBank();
-		OpenIAB.Paid.Add("com.takeoffrunning.heapofcoin");
+		OpenIAB.Paid.Add(BankIntializer.Instance.SKU_heapofcoin);
 		Scene.Find("Buy(Clone)").SendMessage("OnBuyClick");
+		Assert.Contains("Bank.Heap of Coins", GoogleAnalytics.instance.Screens);
 		Assert.Equal("Contacting GooglePlay..", Text("Wall"));
 		Host.Run(0.2f);
 		Assert.Equal(5000, DataManager.instance.getTotalCoins());
@@ -61,7 +63,7 @@ public class BankTests : SceneTest
 	public void APaidLifeSaverPackAddsItsLifeSaversAndIsConsumed()
 	{
 		OpenBank();
-		OpenIAB.Paid.Add("com.takeoffrunning.stackoflifesavers");
+		OpenIAB.Paid.Add(BankIntializer.Instance.SKU_stackoflifesavers);
 		Scene.Find("BuyLifeSaver(Clone)#2").SendMessage("OnBuyClick");
 		Host.Run(0.2f);
 		Assert.Equal(5, DataManager.instance.getTotalLifeSavers());
@@ -73,7 +75,7 @@ public class BankTests : SceneTest
 	public void AFailedPurchaseOrAnotherSkuHidesTheWallAndCreditsNothing()
 	{
 		OpenBank();
-		OpenIAB.Paid.Add("com.takeoffrunning.lumpofcoin");
+		OpenIAB.Paid.Add(BankIntializer.Instance.SKU_lumpofcoin);
 		BankManager.Instance.OnBuyClickCoin(3);
 		BankManager.Instance.OnBuyClickCoin(4);
 		Host.Run(0.1f);
@@ -86,20 +88,19 @@ public class BankTests : SceneTest
 	public void RemoveAdsHidesItsBuyButtonAndIsNotConsumed()
 	{
 		OpenBank();
-		OpenIAB.Paid.Add(RemoveAds);
+		OpenIAB.Paid.Add(BankIntializer.Instance.SKU_Nopopad);
 		BankManager.Instance.OnBuyClickCoin(0);
 		Host.Run(0.2f);
 		Assert.False(BankManager.Instance.CoinsItems[0].BuyBtn.activeSelf);
 		Assert.True(BankManager.Instance.CoinsItems[1].BuyBtn.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("velnotia_ads_removed"));
-		Assert.Equal(new[] { RemoveAds }, OpenIAB.Owned);
+		Assert.Equal(new[] { BankIntializer.Instance.SKU_Nopopad }, OpenIAB.Owned);
 	}
 
 	[Fact]
 	public void ARestoreOfRemoveAdsHidesItsBuyButton()
 	{
-		OpenIAB.Owned.Add(RemoveAds);
-		OpenBank();
+		OpenBank(root => OpenIAB.Owned.Add(Get<BankIntializer>("BankIntializer").SKU_Nopopad));
 		Assert.True(BankManager.Instance.CoinsItems[0].BuyBtn.activeSelf);
 		Scene.Find("Bank").SendMessage("OnRestoreClick");
 		Assert.Equal("Restoring InApps", Text("Wall"));

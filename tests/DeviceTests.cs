@@ -3,14 +3,13 @@ using Xunit;
 
 public class DeviceTests : SceneTest
 {
-	const string Plugin = "com.GalmeLin.SuperDashRun.MainActivity.";
-
 	[Fact]
 	public void StartSetsTheAlarmAgainWhenTodayIsVisited()
 	{
 		PlayerPrefs.SetInt("TodayVisited", 1);
 		Load(0.1f);
-		Assert.Equal(new[] { Plugin + "cancelAlarm()", Plugin + "setAlarm()" }, AndroidJavaClass.Calls);
+		string plugin = LocalNotification.Instance.Androidpath + ".";
+		Assert.Equal(new[] { plugin + "cancelAlarm()", plugin + "setAlarm()" }, AndroidJavaClass.Calls);
 		Assert.False(DailyChallengeStaticData.Instance.GetTodayVisited());
 	}
 
@@ -36,7 +35,7 @@ public class DeviceTests : SceneTest
 	{
 		Load(0.1f);
 		Scene.Find("LocalNotification").SendMessage("TestAlarmNative");
-		Assert.Equal(new[] { Plugin + "TestsetAlarm()" }, AndroidJavaClass.Calls);
+		Assert.Equal(new[] { LocalNotification.Instance.Androidpath + ".TestsetAlarm()" }, AndroidJavaClass.Calls);
 	}
 
 	[Fact]

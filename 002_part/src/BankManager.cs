@@ -95,6 +95,7 @@ public class BankManager : MonoBehaviour
 		Debug.Log("OnBuyClickCoin");
 		CoinLifesaverOrder = 0;
 		CurrentOrder = Order;
+		GoogleAnalyticsScreenName();
 		UIGameManager.Instance.ShowWall(bankIntializer.AndroidURL);
 		CallPurchaseCoin(Order);
 		Debug.Log("OnBuyClickCoin " + Order);
