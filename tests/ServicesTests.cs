@@ -8,7 +8,7 @@ public class ServicesTests : SceneTest
 
 	static void LoadSignedOut()
 	{
-		Load(5f, root => Scene.Find("GoogleServiceManager").GetComponent<GoogleServiceManager>().FailLogin = true);
+		Load(5f, root => Get<GoogleServiceManager>("GoogleServiceManager").FailLogin = true);
 		GoogleServiceManager.Instance.FailLogin = false;
 	}
 
