@@ -7,7 +7,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void LoadingFillsTheBarStartsTheServicesAndOpensTheFacebookReminder()
 	{
-		PlayerPrefs.SetInt("RemindDaysFacebook", 6);
+		PlayerPrefs.SetInt("RemindDaysFacebook", System.DateTime.Today.Day);
 		int started = 0;
 		FBIntegrate.OnInitComplete += () => started++;
 		TwitterManager.IsUserlogin += error => started++;

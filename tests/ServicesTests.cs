@@ -86,7 +86,7 @@ public class ServicesTests : SceneTest
 	[InlineData("OnCancelClick", false)]
 	public void TheFacebookReminderHidesOnConnectCancelOrAFailedLogin(string tap, bool fail)
 	{
-		PlayerPrefs.SetInt("RemindDaysFacebook", 6);
+		PlayerPrefs.SetInt("RemindDaysFacebook", DateTime.Today.Day - 3);
 		FB.FailLogin = fail;
 		Load();
 		Assert.True(Shown("FacebookReminder"));
@@ -100,7 +100,7 @@ public class ServicesTests : SceneTest
 	[Fact]
 	public void TheFacebookReminderWaitsForItsDay()
 	{
-		PlayerPrefs.SetInt("RemindDaysFacebook", 7);
+		PlayerPrefs.SetInt("RemindDaysFacebook", DateTime.Today.Day + 1);
 		Load();
 		Assert.False(Shown("FacebookReminder"));
 		FacebookPopUp.Instance.OnConnectClick();

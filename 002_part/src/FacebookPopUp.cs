@@ -32,12 +32,12 @@ public class FacebookPopUp : MonoBehaviour
 
 	void StartRatePopUpNew ()
 	{
-		if (PlayerPrefs.GetInt ("RemindDaysFacebook", System.DateTime.Today.Day) % RemindingDays == 0) {
+		if ((System.DateTime.Today.Day - PlayerPrefs.GetInt ("RemindDaysFacebook", 0)) % RemindingDays == 0) {
 			UIGameManager.Instance.ShowWall (string.Empty, true);
 			PopUpManager.Instance.IsPopOn = true;
-			// RemindingDays must be nonzero, since % by zero throws. With nothing stored, today's
-			// day of month is used, e.g. day 9 and RemindingDays 3 gives 9 % 3 == 0, so the pop-up
-			// shows.
+			// RemindingDays must be nonzero, since % by zero throws. Days are counted from the
+			// stored day, or from 0 with nothing stored, e.g. day 9 and RemindingDays 3 gives
+			// 9 % 3 == 0, so the pop-up shows.
 			facebookPopup.SetActive (true);
 		} else {
 			facebookPopup.SetActive (false);
@@ -52,8 +52,7 @@ public class FacebookPopUp : MonoBehaviour
 			FBIntegrate.Instance.Login ();
 		}
 
-		// Stores the day after today, e.g. 10 on the 9th. Later checks read this stored number,
-		// not the current date.
+		// Stores the day after today, e.g. 10 on the 9th. Later checks count days from it.
 		PlayerPrefs.SetInt ("RemindDaysFacebook", System.DateTime.Today.Day + 1);
 	}
 

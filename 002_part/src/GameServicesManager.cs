@@ -42,6 +42,13 @@ public class GameServicesManager : MonoBehaviour
 		GoogleServiceManager.ScorePosted += HandleScorePosted;
 	}
 
+	void OnDisable ()
+	{
+		GoogleServiceManager.LoginFailed -= HandleLoginFailed;
+		GoogleServiceManager.LoginSuccess -= HandleLoginSuccess;
+		GoogleServiceManager.ScorePosted -= HandleScorePosted;
+	}
+
 	void HandleScorePosted ()
 	{
 		UIGameManager.Instance.HideWall ();
@@ -69,7 +76,9 @@ public class GameServicesManager : MonoBehaviour
 		// Waits one second before hiding the wall and running the saved action.
 		yield return new WaitForSeconds (1f);
 		UIGameManager.Instance.HideWall ();
-		switch (Currentstatus) {
+		Status status = Currentstatus;
+		Currentstatus = Status.Login;
+		switch (status) {
 		case Status.Login :
 			break;
 		case Status.Logout :

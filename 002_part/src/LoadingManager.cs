@@ -52,6 +52,14 @@ public class LoadingManager : MonoBehaviour {
  
 	}
 
+	void OnDisable(){
+		FBIntegrate.OnInitComplete -= HandleOnInitComplete;
+		TwitterManager.IsUserlogin -= HandleIsUserlogin;
+		BankIntializer.OnbankIntialize -= HandleOnbankIntialize;
+		FBIntegrate.OnGetAppScore -= HandleOnGetAppScore;
+		FBIntegrate.OnProfilePicsCall -= HandleOnProfilePicsCall;
+	}
+
  
 
 	public void LoadFiles(){
