@@ -32,7 +32,7 @@ public class BankTests : SceneTest
 	{
 		Load(5f, root =>
 		{
-			UIGameManager ui = Scene.Find("UIGameManager").GetComponent<UIGameManager>();
+			UIGameManager ui = Get<UIGameManager>("UIGameManager");
 			ui.IsAndroid = false;
 			ui.IsAmazon = true;
 		});
