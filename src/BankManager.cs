@@ -200,11 +200,10 @@ public class BankManager : MonoBehaviour
 
 	public void GoogleAnalyticsScreenName()
 	{
-		string text = string.Empty;
-		text = "Bank." + bankStaticData.getCoinTitle(CurrentOrder);
-		if ((bool)GoogleAnalytics.instance)
+		string screenName = "Bank." + bankStaticData.getCoinTitle(CurrentOrder);
+		if (GoogleAnalytics.instance)
 		{
-			GoogleAnalytics.instance.LogScreen(text);
+			GoogleAnalytics.instance.LogScreen(screenName);
 		}
 	}
 
@@ -337,23 +336,23 @@ public class BankManager : MonoBehaviour
 
 	private void SetCoinsItems()
 	{
-		int num = ((!UIGameManager.Instance.isAdsBuilt) ? 1 : 0);
-		for (int i = num; i < bankStaticData.getCoinsCount(); i++)
+		int firstOrder = UIGameManager.Instance.isAdsBuilt ? 0 : 1;
+		for (int i = firstOrder; i < bankStaticData.getCoinsCount(); i++)
 		{
 			if (CoinsItems[i] == null)
 			{
-				GameObject gameObject;
+				GameObject item;
 				if (i == 0 || i == 1)
 				{
-					gameObject = (GameObject)UnityEngine.Object.Instantiate(BuyRestore);
+					item = (GameObject)Instantiate(BuyRestore);
 				}
 				else
 				{
-					gameObject = (GameObject)UnityEngine.Object.Instantiate(Buy);
+					item = (GameObject)Instantiate(Buy);
 				}
-				gameObject.transform.parent = base.transform;
-				gameObject.transform.localPosition = new Vector3(0f, InitialY);
-				CoinsItems[i] = gameObject.GetComponent<BankbtnProperties>();
+				item.transform.parent = transform;
+				item.transform.localPosition = new Vector3(0f, InitialY);
+				CoinsItems[i] = item.GetComponent<BankbtnProperties>();
 				if (i == 0 || i == 1)
 				{
 					CoinsItems[i].SetAdsRestore(i);
@@ -373,10 +372,10 @@ public class BankManager : MonoBehaviour
 		{
 			if (LifeSaverItems[i] == null)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(BuyLifeSaver);
-				gameObject.transform.parent = base.transform;
-				gameObject.transform.localPosition = new Vector3(0f, InitialY);
-				LifeSaverItems[i] = gameObject.GetComponent<BankbtnProperties>();
+				GameObject item = (GameObject)Instantiate(BuyLifeSaver);
+				item.transform.parent = transform;
+				item.transform.localPosition = new Vector3(0f, InitialY);
+				LifeSaverItems[i] = item.GetComponent<BankbtnProperties>();
 				LifeSaverItems[i].SetDetailsLifeSaver(i);
 				InitialY -= 2;
 			}

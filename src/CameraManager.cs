@@ -4,7 +4,7 @@ public class CameraManager : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		Debug.Log(base.camera.clearFlags.ToString());
+		Debug.Log(camera.clearFlags.ToString());
 	}
 
 	private void Update()
