@@ -50,10 +50,10 @@ public class AssignmentLevelManager : MonoBehaviour
 		{
 			if (Btns[i] == null)
 			{
-				GameObject Instantiate = (GameObject)GameObject.Instantiate(AssignmentBtnPreFab);
-				Instantiate.transform.parent = this.transform;
-				Instantiate.transform.localPosition = new Vector3(0, InitialY, 0);
-				Btns[i] = Instantiate.GetComponent<AssignmentBtn>();
+				GameObject btn = (GameObject)Instantiate(AssignmentBtnPreFab);
+				btn.transform.parent = transform;
+				btn.transform.localPosition = new Vector3(0, InitialY, 0);
+				Btns[i] = btn.GetComponent<AssignmentBtn>();
 				// InitialY is a field, so buttons created on a later call keep stacking 2 units
 				// further down.
 				InitialY -= 2;

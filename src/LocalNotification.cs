@@ -72,7 +72,6 @@ void Awake () {
 	public static void AddAlarmNative()
 	{
 		Debug.Log("SetAlarm");
-		AndroidJavaClass obj = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 		AndroidJavaClass plugin = new AndroidJavaClass(path);
 		plugin.CallStatic("setAlarm");  
 	}
@@ -87,7 +86,6 @@ void Awake () {
     public static void TestAlarmNative()
     {
         Debug.Log("TestsetAlarm");
-        AndroidJavaClass obj = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaClass plugin = new AndroidJavaClass(path);
         plugin.CallStatic("TestsetAlarm");  
 

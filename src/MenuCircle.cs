@@ -28,14 +28,10 @@ public class MenuCircle : MonoBehaviour {
 	/// </summary>
 	void ToLoadLevel(){
 		
-		BgAnimation animBG = BgAnimation.instance;
-		FatherAnimation animF = FatherAnimation.instance;
-		CharactersAnimation animC = CharactersAnimation.instance;
-		CharactersAnimationStay animCS = CharactersAnimationStay.instance;
-		animBG.OnPlayButton ();
-		animF.OnPlayButton ();
-		animCS.OnPlayButton ();
-		animC.OnPlayButton ();
+		BgAnimation.instance.OnPlayButton ();
+		FatherAnimation.instance.OnPlayButton ();
+		CharactersAnimationStay.instance.OnPlayButton ();
+		CharactersAnimation.instance.OnPlayButton ();
 		StartCoroutine(ToStartGame());
 
 		UIGameManager.Instance.GoogleAnalyticsScreenName("PlayGame");
@@ -49,9 +45,7 @@ public class MenuCircle : MonoBehaviour {
 
 
 		yield return new WaitForSeconds(0.8f);
-		CharactersAnimation characterAnim = CharactersAnimation.instance;
-		
-		characterAnim.SetMyLayOut(false);
+		CharactersAnimation.instance.SetMyLayOut(false);
 
 		yield return new WaitForSeconds(0.1f);
 		
