@@ -55,7 +55,7 @@ public class BankTests : SceneTest
 		Assert.Empty(OpenIAB.Owned);
 		Assert.False(Shown("Wall"));
 		Assert.Equal("Succesfully Purchased", Text("PopUp"));
-		Assert.Equal(1, PlayerPrefs.GetInt("Mission58"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Mission" + (int)MissionType.Heap_of_Coins));
 		Assert.Contains("achievement_56", GoogleServiceManager.Instance.Achievements);
 	}
 
